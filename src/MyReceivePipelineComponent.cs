@@ -38,7 +38,7 @@ namespace MyReceivePipeline
             StreamReader reader = new StreamReader(originalMessageStream);
 
             // Read the body stream, then rewind it
-            string data = reader.ReadToEnd();
+            reader.ReadToEnd();
             // Rewinding lets later pipeline stages read the body from the start.
             originalMessageStream.Seek(0, SeekOrigin.Begin);
 
